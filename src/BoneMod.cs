@@ -1,4 +1,4 @@
-using Harmony;
+using HarmonyLib;
 using RimWorld;
 using System.Collections.Generic;
 using System.Reflection;
@@ -13,14 +13,14 @@ namespace BoneMod
         static BoneMod()
         {
             // PatchAll applies every HarmonyPatch class in this assembly once at startup.
-            var harmony = HarmonyInstance.Create("com.rimworld.bonemod");
+            var harmony = new Harmony("com.rimworld.bonemod");
             harmony.PatchAll(Assembly.GetExecutingAssembly());
             UnityEngine.Debug.Log("BoneMod called");
         }
     }
 
     [HarmonyPatch(typeof(Corpse))]
-    [HarmonyPatch("SpecialDisplayStats", PropertyMethod.Getter)]
+    [HarmonyPatch("SpecialDisplayStats", MethodType.Getter)]
     class CorpseDisplay
     {
         static void Postfix(Corpse __instance, ref IEnumerable<StatDrawEntry> __result)

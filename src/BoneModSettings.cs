@@ -1,0 +1,7 @@
+namespace BoneMod
+{
+    static class BoneModSettings
+    {
+        public static float boneFactor = 1f;
+    }
+}
